@@ -35,7 +35,7 @@ private int Initiate=1;
 			while (maxDust >=0){
 				// Dust fans out within 25 degrees either side of the shot's angle rather than in
 				// every direction.
-				Instantiate(weaponDust,transform.position,Quaternion.Euler(0,0,(transform.rotation.z*180)+Random.Range(-25f,25f)));
+				Instantiate(weaponDust,transform.position,Quaternion.Euler(0,0,transform.eulerAngles.z+Random.Range(-25f,25f)));
 				maxDust-=1;
 			}
 			while (maxPart >=0){

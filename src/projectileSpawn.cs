@@ -11,8 +11,8 @@ enum playerWeapons{Pistol,Missile};
 
 private GameObject Weapon;
 private int FireRate;
-private int Split;
-private int Spread;
+public int Split;
+public int Spread;
 private float temp;
 
 private int state;

@@ -98,32 +98,32 @@ public static void Click(string item){
 }
 
 static string Storage() => string.Join(" ",itemStorage.itemArray);
-
-static IEnumerable<float> Angles(IEnumerable<GameObject> list, string name) => list.Where(g => g.name==name).Select(g => g.transform.eulerAngles.z);
+static Vector3 At(string name) => GameObject.Find(name).transform.position;
+static IEnumerable<GameObject> Named(List<GameObject> list, string name) => list.Where(g => g.name==name);
+static string Angles(IEnumerable<GameObject> list) => string.Join(" ",list.Select(g => g.transform.eulerAngles.z.ToString("0.#")));
 
 public static void Main(){
 	Load();
 	Console.WriteLine($"storage at start: {Storage()}");
 	Click("energyItem");
-	Console.WriteLine($"energy item clicked: flag {itemStorage.energyEquip}, storage {Storage()}, item at {GameObject.Find("energyItem").transform.position} on energyEquip {GameObject.Find("energyEquip").transform.position}");
-	var shot=Hold("Fire",dt).Single(g => g.name=="pistolShot");
+	Console.WriteLine($"energy clicked: flag {itemStorage.energyEquip}, storage {Storage()}, item at {At("energyItem")}, marker at {At("energyEquip")}");
+	var shot=Hold("Fire",dt).Single();
 	Run(0.5f);
-	Console.WriteLine($"shot facing {shot.transform.eulerAngles.z:0}° is at {shot.transform.position} after 0.5 s at speed {Player.Speed+shot.GetComponent<projectileMovement>().Speed}");
-	var thrown=Run(1);
-	Console.WriteLine($"shot hit the rock: {thrown.Count(g => g.name=="dust")} dust at {Angles(thrown,"dust").Min():0.#}..{Angles(thrown,"dust").Max():0.#}°, {thrown.Count(g => g.name=="spark")} sparks, ore knocked out: {string.Join(", ",thrown.Where(g => g.name.EndsWith("Ore")).Select(g => g.name))}");
-	Console.WriteLine($"shot still in the level after its Life of 1 s: {GameObject.level.Contains(shot)}");
-	Console.WriteLine($"Fire held 3 s: {Hold("Fire",3).Count(g => g.name=="pistolShot")} energy shots, fire rate {Player.FireRate} s");
+	Console.WriteLine($"shot at {Angles(new[]{shot})}°, speed {Player.Speed+shot.GetComponent<projectileMovement>().Speed}: at {shot.transform.position} after 0.5 s");
+	var hit=Run(1);
+	var dust=Named(hit,"dust").Select(g => g.transform.eulerAngles.z);
+	Console.WriteLine($"hit the rock: {dust.Count()} dust at {dust.Min():0.#}..{dust.Max():0.#}°, {Named(hit,"spark").Count()} sparks, ore: {hit.Single(g => g.name.EndsWith("Ore")).name}; shot gone after Life: {!GameObject.level.Contains(shot)}");
+	Console.WriteLine($"Fire held 3 s: {Named(Hold("Fire",3),"pistolShot").Count()} energy shots");
 	Click("missileItem");
 	var both=Hold("Fire",4);
-	Console.WriteLine($"missile equipped, Fire held 4 s: {both.Count(g => g.name=="pistolShot")} energy shots, {both.Count(g => g.name=="missile")/3} missile volleys of 3, at {string.Join(", ",Angles(both,"missile").Take(3).Select(a => a.ToString("0.#")))}°");
+	Console.WriteLine($"missile equipped, Fire held 4 s: {Named(both,"pistolShot").Count()} energy shots, missiles at {Angles(Named(both,"missile"))}°");
 	Click("energyItem");
-	Console.WriteLine($"energy item clicked again: flag {itemStorage.energyEquip}, back at {GameObject.Find("energyItem").transform.position} = slot0, storage {Storage()}");
+	Console.WriteLine($"energy clicked again: flag {itemStorage.energyEquip}, item at {At("energyItem")} = slot0 {At("slot0")}, storage {Storage()}");
 	Click("missileItem");
-	Console.WriteLine($"missile put back too; Fire held 2 s with nothing equipped: {Hold("Fire",2).Count(g => g.tag=="Projectile")} shots");
+	Console.WriteLine($"nothing equipped, Fire held 2 s: {Hold("Fire",2).Count(g => g.tag=="Projectile")} shots");
 	Click("energyItem");
-	Console.WriteLine($"energy equipped again: flag {itemStorage.energyEquip}");
 	Hold("Restart",dt);
 	Run(dt);
-	Console.WriteLine($"Restart held: level rebuilt, storage {Storage()}, flags {itemStorage.energyEquip} {itemStorage.missileEquip}, energy item at {GameObject.Find("energyItem").transform.position}");
+	Console.WriteLine($"energy equipped, Restart held: storage {Storage()}, flags {itemStorage.energyEquip} {itemStorage.missileEquip}");
 }
 }

@@ -33,7 +33,7 @@ public static class Application {
 
 	static List<MonoBehaviour> Behaviours(){
 		var list=new List<MonoBehaviour>();
-		foreach (var g in GameObject.level.ToArray()) foreach (var c in g.components) if (c is MonoBehaviour b) list.Add(b);
+		foreach (var g in GameObject.level) foreach (var c in g.components) if (c is MonoBehaviour b) list.Add(b);
 		return list;
 	}
 

@@ -38,7 +38,8 @@ static GameObject Place(GameObject g, float x, float y){
 }
 
 static void Item(string name, string tag, GameObject slot, GameObject[] slots, GameObject gui){
-	var item=Place(new GameObject(name){tag=tag},slot.transform.position.x,slot.transform.position.y);
+	var item=new GameObject(name){tag=tag};
+	item.transform.position=slot.transform.position;
 	var equip=item.AddComponent<weaponEquip>();
 	equip.storage=slots;
 	equip.bottomGUI=gui;
@@ -110,9 +111,9 @@ public static void Main(){
 	var shot=Hold("Fire",dt).Single();
 	Run(0.5f);
 	Console.WriteLine($"shot at {Angles(new[]{shot})}°, speed {Player.Speed+shot.GetComponent<projectileMovement>().Speed}: at {shot.transform.position} after 0.5 s");
-	var hit=Run(1);
-	var dust=Named(hit,"dust").Select(g => g.transform.eulerAngles.z);
-	Console.WriteLine($"hit the rock: {dust.Count()} dust at {dust.Min():0.#}..{dust.Max():0.#}°, {Named(hit,"spark").Count()} sparks, ore: {hit.Single(g => g.name.EndsWith("Ore")).name}; shot gone after Life: {!GameObject.level.Contains(shot)}");
+	var thrown=Run(1);
+	var dust=Named(thrown,"dust").Select(g => g.transform.eulerAngles.z);
+	Console.WriteLine($"hit the rock: {dust.Count()} dust at {dust.Min():0.#}..{dust.Max():0.#}°, {Named(thrown,"spark").Count()} sparks, ore: {thrown.Single(g => g.name.EndsWith("Ore")).name}; shot gone after Life: {!GameObject.level.Contains(shot)}");
 	Console.WriteLine($"Fire held 3 s: {Named(Hold("Fire",3),"pistolShot").Count()} energy shots");
 	Click("missileItem");
 	var both=Hold("Fire",4);

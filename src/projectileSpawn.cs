@@ -13,7 +13,7 @@ private GameObject Weapon;
 private int FireRate;
 public int Split;
 public int Spread;
-private float temp;
+private float nextFire;
 
 private int state;
 
@@ -31,9 +31,9 @@ public void Start (){
 	}
 }
 public void Update () {
-	// temp holds the next allowed fire time; FireRate is in whole seconds.
-	if (Input.GetButton("Fire") && temp < Time.time) {
-		temp=Time.time+FireRate;
+	// FireRate is in whole seconds.
+	if (Input.GetButton("Fire") && nextFire < Time.time) {
+		nextFire=Time.time+FireRate;
 		// Fires only while the matching weapon is equipped; state 1 is energy, 2 is missile.
 		if((itemStorage.energyEquip==1 && state==1)|| (itemStorage.missileEquip==1 && state==2)){
 			if (Split==0) Spawn();

@@ -25,12 +25,12 @@ public void setArray0(int arrayLocation){
 	itemArray[arrayLocation]=0;
 }
 
-public void setEnergyEquip(int temp){
-	energyEquip=temp;
+public void setEnergyEquip(int value){
+	energyEquip=value;
 }
 
-public void setMissileEquip(int temp){
-	missileEquip=temp;
+public void setMissileEquip(int value){
+	missileEquip=value;
 }
 
 /// <summary>

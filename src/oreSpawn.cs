@@ -16,37 +16,37 @@ public GameObject magnesiumOre;
 public GameObject fluoriteOre;
 private Random rand;
 	
-	public void OnTriggerEnter2D(Collider2D temp){
-		if(temp.gameObject.tag=="Projectile"){
-			// Random.Range on floats includes both ends, so i lies in 1..100; copper covers 1..40
+	public void OnTriggerEnter2D(Collider2D other){
+		if(other.gameObject.tag=="Projectile"){
+			// Random.Range on floats includes both ends, so roll lies in 1..100; copper covers 1..40
 			// (about 39 of 99), fluorite only 99..100 (about 1 of 99).
-			float i=Random.Range(1f,100f);
-				if (i<=40){
+			float roll=Random.Range(1f,100f);
+				if (roll<=40){
 					Instantiate(copperOre,transform.position,Quaternion.Euler(0,0,Random.Range(0f,360f)));
 				}
 				// Bands are half-open at the low end and touch, so exactly one ore spawns per hit.
-				if (i<=60&&i>40){
+				if (roll<=60&&roll>40){
 					Instantiate(silverOre,transform.position,Quaternion.Euler(0,0,Random.Range(0f,360f)));
 				}
-				if (i<=72&&i>60){
+				if (roll<=72&&roll>60){
 					Instantiate(goldOre,transform.position,Quaternion.Euler(0,0,Random.Range(0f,360f)));
 				}
-				if (i<=81&&i>72){
+				if (roll<=81&&roll>72){
 					Instantiate(diamondOre,transform.position,Quaternion.Euler(0,0,Random.Range(0f,360f)));
 				}
-				if (i<=89&&i>81){
+				if (roll<=89&&roll>81){
 					Instantiate(uraniumOre,transform.position,Quaternion.Euler(0,0,Random.Range(0f,360f)));
 				}
-				if (i<=94&&i>89){
+				if (roll<=94&&roll>89){
 					Instantiate(siliconOre,transform.position,Quaternion.Euler(0,0,Random.Range(0f,360f)));
 				}
-				if (i<=97&&i>94){
+				if (roll<=97&&roll>94){
 					Instantiate(crystalOre,transform.position,Quaternion.Euler(0,0,Random.Range(0f,360f)));
 				}
-				if (i<=99&&i>97){
+				if (roll<=99&&roll>97){
 					Instantiate(magnesiumOre,transform.position,Quaternion.Euler(0,0,Random.Range(0f,360f)));
 				}
-				if (i<=100&&i>99){
+				if (roll<=100&&roll>99){
 					Instantiate(fluoriteOre,transform.position,Quaternion.Euler(0,0,Random.Range(0f,360f)));
 				}
 			}

@@ -28,10 +28,10 @@ private int Initiate=1;
 	/// A hit on a "Destructible" spawns 51 dust and 11 sparks, since both loops run down to and
 	/// including zero.
 	/// </summary>
-	public void OnTriggerEnter2D(Collider2D temp){
+	public void OnTriggerEnter2D(Collider2D other){
 		int maxDust=50;
 		int maxPart=10;
-		if (temp.gameObject.tag=="Destructible"){
+		if (other.gameObject.tag=="Destructible"){
 			while (maxDust >=0){
 				// Dust fans out within 25 degrees either side of the shot's angle rather than in
 				// every direction.

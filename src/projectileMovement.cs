@@ -11,14 +11,12 @@ private int Initiate=1;
 
 
 	public void Start(){
-		Component GetScript = GetComponent("playerShip");
 		// Life is in seconds; zero or less keeps the shot alive forever.
 		if (Life>0) Destroy(this.gameObject,Life);
 	}
 
 	public void Update () {
 		if (Initiate==1) {
-			Vector3 VectUp=Vector3.up;
 			Initiate=0;
 		}
 		transform.Translate(Vector3.up * (Player.Speed+Speed)* Time.deltaTime);

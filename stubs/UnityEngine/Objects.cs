@@ -54,10 +54,6 @@ public class GameObject : Object {
 public class Component : Object {
 	public GameObject gameObject { get; internal set; }
 	public Transform transform => gameObject.transform;
-
-	public Component GetComponent(string type){
-		return gameObject.components.Find(c => c.GetType().Name==type);
-	}
 }
 
 public class MonoBehaviour : Component {}

@@ -15,7 +15,7 @@ public static void Build(){
 	var gui=new GameObject("bottomGUI");
 	gui.AddComponent<itemStorage>();
 	var slots=new GameObject[8];
-	for (int i=0; i<8; i++) slots[i]=Place(new GameObject("slot"+i),i,-4);
+	for (int i=0; i<slots.Length; i++) slots[i]=Place(new GameObject("slot"+i),i,-4);
 	Place(new GameObject("energyEquip"),-2,-5);
 	Place(new GameObject("missileEquip"),-1,-5);
 	Item("energyItem","Energy",slots[3],slots,gui);

@@ -72,7 +72,7 @@ public class GameTests {
 		var storage=GameObject.Find("bottomGUI").GetComponent<itemStorage>();
 		for (int i=0; i<3; i++) storage.setArray1(i);
 		Assert.Equal(4,storage.openSlot());
-		for (int i=0; i<8; i++) storage.setArray1(i);
+		for (int i=0; i<itemStorage.itemArray.Length; i++) storage.setArray1(i);
 		Assert.Equal(0,storage.openSlot());
 	}
 

@@ -7,7 +7,6 @@ public GameObject weaponParticle;
 public int Speed=2;
 public int Life=1;
 private Random rand;
-private int Initiate=1;
 
 
 	public void Start(){
@@ -16,9 +15,6 @@ private int Initiate=1;
 	}
 
 	public void Update () {
-		if (Initiate==1) {
-			Initiate=0;
-		}
 		transform.Translate(Vector3.up * (Player.Speed+Speed)* Time.deltaTime);
 	}
 
